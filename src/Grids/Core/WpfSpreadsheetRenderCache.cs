@@ -5,7 +5,6 @@ using System.Globalization;
 using System.Windows;
 using System.Windows.Media;
 using System.Windows.Media.TextFormatting;
-using Infragistics.Controls.Menus;
 using Infragistics.Controls.Primitives;
 using Infragistics.Documents.Excel;
 using Infragistics.Windows.Controls;
@@ -152,17 +151,40 @@ namespace Infragistics.Controls.Grids.Core
             IGTextRunProperties textRunProps;
             // The brush in the key is compared by reference, so a fresh brush each call yields a
             // new cache entry even for equal colors.
-            IGTextRunPropertiesKey key = new IGTextRunPropertiesKey(
+            IGTextRunPropertiesKey key = CreateTextRunPropertiesKey(font, foreground);
+
+			if (_cachedTextRunProperties.TryGetValue(key, out textRunProps))
+				return textRunProps;
+
+			textRunProps = CreateTextRunProperties(key);
+
+			_cachedTextRunProperties[key] = textRunProps;
+
+			return textRunProps;
+        }
+
+        /// <summary>
+        /// Creates run properties for text in the font and foreground, outside the cache.
+        /// </summary>
+        internal static IGTextRunProperties CreateTextRunProperties(IWorkbookFont font, Brush foreground)
+        {
+            return CreateTextRunProperties(CreateTextRunPropertiesKey(font, foreground));
+        }
+
+        private static IGTextRunPropertiesKey CreateTextRunPropertiesKey(IWorkbookFont font, Brush foreground)
+        {
+            return new IGTextRunPropertiesKey(
                 font.Height, font.Name, foreground,
                 italic: font.Italic == ExcelDefaultableBoolean.True,
                 bold: font.Bold == ExcelDefaultableBoolean.True,
                 strikeThrough: font.Strikeout == ExcelDefaultableBoolean.True,
                 superSubStyle: font.SuperscriptSubscriptStyle,
                 underlineStyle: font.UnderlineStyle);
+        }
 
-			if (_cachedTextRunProperties.TryGetValue(key, out textRunProps))
-				return textRunProps;
-
+        private static IGTextRunProperties CreateTextRunProperties(IGTextRunPropertiesKey key)
+        {
+            var foreground = key.Foreground;
             var typeface = new Typeface(
                     SpreadsheetUtilities.GetFontFamily(key.FontName),
                     key.Italic ? FontStyles.Italic: FontStyles.Normal,
@@ -195,11 +217,7 @@ namespace Infragistics.Controls.Grids.Core
 			var textDecorations = WpfTextUtilities.CreateTextDecorations(
 				key.StrikeThrough, key.UnderlineStyle, foreground, correctedThickness, false, baselineOffset);
 
-			textRunProps = new IGTextRunProperties(typeface, fontSize, foreground, CultureInfo.CurrentCulture, null, baselineAlignment, textDecorations, textEffectCollection);
-
-			_cachedTextRunProperties[key] = textRunProps;
-
-			return textRunProps;
+			return new IGTextRunProperties(typeface, fontSize, foreground, CultureInfo.CurrentCulture, null, baselineAlignment, textDecorations, textEffectCollection);
         }
 
         public override double GetUnderlineHeight(WorksheetCellFormatData format, double dpiY)

@@ -1,0 +1,13 @@
+namespace Infragistics.Documents.Excel
+{
+    /// <summary>
+    /// The underline drawn below a font's text.
+    /// </summary>
+    internal enum FontUnderlineStyle
+    {
+        Default,
+        None,
+        Single,
+        Double
+    }
+}
