@@ -34,11 +34,11 @@ namespace Infragistics.Controls.Grids.Core
         }
 
         /// <summary>
-        /// Returns no pen for None; a thin pen is one device pixel wide at the dpi.
+        /// A thin pen is one device pixel wide at the dpi.
         /// </summary>
         internal static Pen CreateBorderPen(CellBorderPen borderStyle, Brush brush, double dpi)
         {
-            return borderStyle == CellBorderPen.None ? null : new Pen(brush, 96 / dpi);
+            return new Pen(brush, 96 / dpi);
         }
 
         internal static Pen CreateCustomGridlinePen(Brush brush)

@@ -54,7 +54,7 @@ namespace Infragistics.Windows.Text
 
         /// <summary>
         /// Returns the strikethrough and underlines in the brush and thickness, moved down by
-        /// baselineOffset, frozen when freeze is true; null when there are none.
+        /// baselineOffset, frozen when freeze is true.
         /// </summary>
         internal static TextDecorationCollection CreateTextDecorations(bool strikeThrough, FontUnderlineStyle underlineStyle, Brush brush, double thickness, bool freeze, double baselineOffset)
         {
@@ -69,9 +69,6 @@ namespace Infragistics.Windows.Text
 
             if (underlineStyle == FontUnderlineStyle.Double)
                 decorations.Add(new TextDecoration(TextDecorationLocation.Underline, pen, baselineOffset + 2 * thickness, TextDecorationUnit.Pixel, TextDecorationUnit.Pixel));
-
-            if (decorations.Count == 0)
-                return null;
 
             if (freeze)
                 decorations.Freeze();
