@@ -291,15 +291,14 @@ namespace Infragistics.Controls.Grids.Core
 					throw new ArgumentNullException("runProperties");
 
 				DisplayText = displayText ?? string.Empty;
-				// Width is stored as float for equality, but the hash uses the double, so widths
-				// equal as floats but different as doubles may land in different buckets.
+				// Width is stored as float, and both equality and the hash use the float.
 				AvailableWidth = (float)availableWidth;
 				// Alignment goes in the high nibble and wrapping in the low nibble; both must stay
 				// below 16 to round-trip.
 				TextInfo = (byte)((((byte)textAlignment) << 4) | (byte)textWrapping);
 				TextRunProperties = runProperties;
 
-				_hashCode = availableWidth.GetHashCode() ^ (TextInfo.GetHashCode() << 5) ^ ((int)runProperties.GetHashCode() << 10) ^ (DisplayText.GetHashCode() << 15);
+				_hashCode = AvailableWidth.GetHashCode() ^ (TextInfo.GetHashCode() << 5) ^ ((int)runProperties.GetHashCode() << 10) ^ (DisplayText.GetHashCode() << 15);
 			}
 
 			public override bool Equals(object obj)
