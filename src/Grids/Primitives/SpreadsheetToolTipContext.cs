@@ -1,19 +1,6 @@
-using Controls = Infragistics.Controls;
 using Core = Infragistics.Controls.Grids.Core;
 using System;
-using System.Runtime.CompilerServices;
-using System.Windows;
-using System.Windows.Controls;
-using Infragistics;
-using Infragistics.Controls;
-using Infragistics.Controls.Primitives;
 using System.ComponentModel;
-using System.Windows.Automation;
-using System.Windows.Automation.Peers;
-using System.Windows.Automation.Provider;
-using System.Windows.Controls.Primitives;
-using Infragistics.Controls.Grids;
-using Infragistics.Controls.Grids.Primitives;
 
 namespace Infragistics.Controls.Grids.Primitives
 {
@@ -24,7 +11,6 @@ namespace Infragistics.Controls.Grids.Primitives
     {
         #region Constructors
 
-#pragma warning disable 0169, 0649, 0414
         internal readonly Core.SpreadsheetToolTipContext _implementation;
         private string _innerPropertyBeingSet;
 
@@ -34,7 +20,6 @@ namespace Infragistics.Controls.Grids.Primitives
         public SpreadsheetToolTipContext() : this(new Core.SpreadsheetToolTipContext())
         {
         }
-#pragma warning restore 0169, 0649, 0414
 
 		#endregion //Constructors
 		#region Internal Constructors
@@ -79,13 +64,13 @@ namespace Infragistics.Controls.Grids.Primitives
         /// <summary>
         ///  Returns the type of tooltip that is wanted. The type of the tooltip affects the default behavior of displaying and positioning the tool tip since there currently isn't a notification when the tooltip has been displayed. 
         /// </summary>
-        public Infragistics.Controls.Grids.Primitives.SpreadsheetToolTipType ToolTipType
+        public SpreadsheetToolTipType ToolTipType
         {
             get
             {
                 // Converted by a plain cast, so the public enum and the inner one have to keep the
                 // same underlying values.
-                return (Infragistics.Controls.Grids.Primitives.SpreadsheetToolTipType)this.Implementation.ToolTipType;
+                return (SpreadsheetToolTipType)this.Implementation.ToolTipType;
             }
         }
 
