@@ -1,6 +1,5 @@
 using System.Drawing;
 using System.Drawing.Imaging;
-using System.Windows.Media;
 using Brush = System.Windows.Media.Brush;
 
 namespace Infragistics.Controls.Grids.Core

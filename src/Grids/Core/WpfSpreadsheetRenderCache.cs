@@ -1,11 +1,8 @@
 using System;
 using System.Collections.Generic;
-using System.Drawing.Imaging;
 using System.Globalization;
 using System.Windows;
 using System.Windows.Media;
-using System.Windows.Media.TextFormatting;
-using Infragistics.Controls.Primitives;
 using Infragistics.Documents.Excel;
 using Infragistics.Windows.Controls;
 using Infragistics.Windows.Text;
@@ -144,8 +141,7 @@ namespace Infragistics.Controls.Grids.Core
             // a foreground brush will have been created and cached by that function
             if (foreground == null)
             {
-                var colorInfo = font.ColorInfo;
-                foreground = SpreadsheetUtilities.CreateBrush(_workbook, colorInfo);
+                foreground = SpreadsheetUtilities.CreateBrush(_workbook, font.ColorInfo);
             }
 
             IGTextRunProperties textRunProps;
@@ -298,7 +294,7 @@ namespace Infragistics.Controls.Grids.Core
 				TextInfo = (byte)((((byte)textAlignment) << 4) | (byte)textWrapping);
 				TextRunProperties = runProperties;
 
-				_hashCode = AvailableWidth.GetHashCode() ^ (TextInfo.GetHashCode() << 5) ^ ((int)runProperties.GetHashCode() << 10) ^ (DisplayText.GetHashCode() << 15);
+				_hashCode = AvailableWidth.GetHashCode() ^ (TextInfo.GetHashCode() << 5) ^ (runProperties.GetHashCode() << 10) ^ (DisplayText.GetHashCode() << 15);
 			}
 
 			public override bool Equals(object obj)
